@@ -60,7 +60,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	}
 
 	public void unlockAllButtonClicked(){
-	
+		InAppStore.Buy ("unlockall", UnLockEveryThing);
 	}
 
 	public void UnLockEveryThing(){
@@ -132,6 +132,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 		} else {
 			currentBus--;
 		}
+		CurrentBusScript.currentVehicle = currentBus;
 		BusStatus(currentBus);
 
 
@@ -179,6 +180,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 		} else {
 			currentBus++;
 		}
+		CurrentBusScript.currentVehicle = currentBus;
 		BusStatus(currentBus);
 
 
@@ -302,7 +304,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	public void SelectButtonClicked() {
 
 		
-		// Uses CurrentBusScript.currentVehicle, not the bus browsed with the arrows; a locked bus
+		// Uses CurrentBusScript.currentVehicle, the bus browsed with the arrows; a locked bus
 		// goes into the purchase flow instead.
 		currentBus = CurrentBusScript.currentVehicle;
 		status = PlayerPrefs.GetInt("Bus"+currentBus+"Status");

@@ -88,7 +88,6 @@ public class CarTimerScript : MonoBehaviour {
 			{
 
 				isTimeOver=true;
-				gameComplete();
 
 			}
 			else

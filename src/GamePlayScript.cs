@@ -303,7 +303,7 @@ public class GamePlayScript : MonoBehaviour
 
     public void SpeedDownCar()
     {
-        FindObjectOfType<MoveCarScript>().isSpeedButtonPressed = true;
+        FindObjectOfType<MoveCarScript>().isSpeedButtonPressed = false;
 
     }
 

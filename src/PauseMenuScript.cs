@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using EVP;
-using UnityStandardAssets.Vehicles.Car;
 using UnityEngine.Advertisements;
 /// <summary>
 /// Pause menu and steering options. isGamePaused is static so the gameplay timer can read it.
@@ -77,9 +76,6 @@ public class PauseMenuScript : MonoBehaviour {
         steering.SetActive(false);
     }
 
-    /// <summary>
-    /// Unlike the other options, tiltControl is not switched on here.
-    /// </summary>
     public void TiltOptionClicked()
     {
         PlayerPrefs.SetInt("SteeringControls", 3);
@@ -87,6 +83,7 @@ public class PauseMenuScript : MonoBehaviour {
         buttonschecked.SetActive(false);
         Tiltchecked.SetActive(true);
         BtnControl.SetActive(false);
+        tiltControl.SetActive(true);
         steeringchecked.SetActive(false);
         steering.SetActive(false);
 
@@ -100,6 +97,7 @@ public class PauseMenuScript : MonoBehaviour {
         steeringchecked.SetActive(true);
         steering.SetActive(true);
         BtnControl.SetActive(false);
+        tiltControl.SetActive(false);
 
     }
 }

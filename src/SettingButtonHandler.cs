@@ -9,8 +9,8 @@ public class SettingButtonHandler : MonoBehaviour {
 
 	int settingControl;
 	int MatricsControl,GraphicsControl,MusicControl;
-	Image SteeringMode,Matrics,Music;
-    public Image Graphics;
+	Image SteeringMode,Music;
+    public Image Graphics, Matrics;
 	AudioSource audio;
 
 	GameObject Sound;
@@ -47,10 +47,11 @@ public class SettingButtonHandler : MonoBehaviour {
 
 
 		settingControl = 1;
-		GraphicsControl = 1;
+		MatricsControl = PlayerPrefs.GetInt ("MatricsControl", 1);
 		// Saved graphics values: 1 low, 2 medium, 3 high, default 1. Any other value leaves the
 		// sprite unchanged.
 		int c = PlayerPrefs.GetInt ("GraphicsControls", 1);
+		GraphicsControl = c;
 		if (c == 1) {
 			Graphics.sprite = Resources.Load<Sprite> ("low");
 		} else if (c == 2) {
@@ -59,9 +60,9 @@ public class SettingButtonHandler : MonoBehaviour {
 			Graphics.sprite = Resources.Load<Sprite> ("high");
 		}
 
-		MusicControl = 1;
 		// Saved music values: 1 on at volume 1, 2 off at volume 0, default 1.
 		int d = PlayerPrefs.GetInt ("MusicControl", 1);
+		MusicControl = d;
 		if (d == 1) {
 			audio.volume = 1;
 			Music.sprite = Resources.Load<Sprite> ("On");

@@ -51,7 +51,7 @@ public class StreamParticleOnScript : MonoBehaviour
 
         if (other.gameObject.tag == "Enemy")
         {
-            if (EnemyBikes[0].transform.GetChild(0).gameObject.activeInHierarchy)
+            if (!EnemyBikes[0].transform.GetChild(0).gameObject.activeInHierarchy)
             {
                 EnemyBikes[0].transform.GetChild(0).gameObject.SetActive(true);
             }
@@ -59,7 +59,7 @@ public class StreamParticleOnScript : MonoBehaviour
             {
                 EnemyBikes[0].transform.GetChild(0).gameObject.SetActive(false);
             }
-            if (EnemyBikes[1].transform.GetChild(0).gameObject.activeInHierarchy)
+            if (!EnemyBikes[1].transform.GetChild(0).gameObject.activeInHierarchy)
             {
                 EnemyBikes[1].transform.GetChild(0).gameObject.SetActive(true);
             }
@@ -68,7 +68,7 @@ public class StreamParticleOnScript : MonoBehaviour
                 EnemyBikes[1].transform.GetChild(0).gameObject.SetActive(false);
             }
             
-            if (EnemyBikes[2].transform.GetChild(0).gameObject.activeInHierarchy)
+            if (!EnemyBikes[2].transform.GetChild(0).gameObject.activeInHierarchy)
             {
                 EnemyBikes[2].transform.GetChild(0).gameObject.SetActive(true);
       

@@ -11,9 +11,7 @@ public class offsetscript : MonoBehaviour {
 	void Update () {
 
 
-        // The offset is the frame time itself, not a running total, so it stays near zero instead
-        // of scrolling steadily.
-        anim.materials[0].mainTextureOffset =  new Vector2(Time.deltaTime, Time.deltaTime);
+        anim.materials[0].mainTextureOffset +=  new Vector2(Time.deltaTime, Time.deltaTime);
 
     }
 }

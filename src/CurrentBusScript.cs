@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CurrentBusScript : MonoBehaviour
+{
+    public static int currentVehicle = 1;
+}

@@ -1,0 +1,6 @@
+// Stand-in for the bike camera script of the motorbike asset.
+using UnityEngine;
+
+public class BikeCamera : MonoBehaviour
+{
+}
