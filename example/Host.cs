@@ -57,7 +57,7 @@ public static class Host
         else if (words[0] == "key" && words.Length == 2)
         {
             Input.keysDown.Add(Enum.Parse<KeyCode>(words[1]));
-            Engine.Frame();
+            Step();
         }
         else if (Find(words[0]) is GameObject target && words.Length >= 2)
         {
@@ -68,11 +68,21 @@ public static class Host
                     ? number : (object)Find(words[2])?.GetComponent<Collider>();
             }
             Engine.Send(target, words[1], arg);
-            Engine.Frame();
+            Step();
         }
         else
         {
             Console.WriteLine("unknown command: " + line);
+        }
+    }
+
+    static void Step()
+    {
+        GameObject first = Engine.all.FirstOrDefault();
+        Engine.Frame();
+        if (Engine.all.FirstOrDefault() != first)
+        {
+            Engine.Frame();
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using EVP;
 using SWS;
@@ -273,12 +272,7 @@ public class ComponentTests : GameTest
         Assert.Empty(GUI.drawn);
 
         GameObject walker = Find("Walker");
-        StringWriter log = new StringWriter();
-        TextWriter standardError = Console.Error;
-        Console.SetError(log);
-        walker.SendMessage("PrintText", "checkpoint reached");
-        Console.SetError(standardError);
-        Assert.Contains("checkpoint reached", log.ToString());
+        Assert.Contains("checkpoint reached", Logged(() => walker.SendMessage("PrintText", "checkpoint reached")));
         walker.SendMessage("RotateSprite", 90f);
         Assert.Equal(90, walker.transform.eulerAngles.y, 3);
         walker.SendMessage("SetDestination", Find("Target"));

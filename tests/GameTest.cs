@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -43,6 +44,16 @@ public abstract class GameTest
     protected static void Do(params string[] commands)
     {
         Array.ForEach(commands, Host.Command);
+    }
+
+    protected static string Logged(Action action)
+    {
+        TextWriter standardError = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        action();
+        Console.SetError(standardError);
+        return log.ToString();
     }
 
     protected static GameObject Find(string name) => Host.Find(name);

@@ -25,7 +25,7 @@ public class LevelTests : GameTest
         Do("LevelSelectionScript LevelButtonClicked 2");
         Assert.Equal(3, Pref("CurrentLevel"));
         Assert.True(Shown("PleaseWait"));
-        Do("wait 0.9");
+        Assert.Contains("Interstitial ad shown", Logged(() => Do("wait 0.9")));
         Assert.True(Shown("PleaseWait"));
         Do("wait 0.1");
         Assert.False(Shown("PleaseWait"));
@@ -67,7 +67,7 @@ public class LevelTests : GameTest
         Assert.False(Get<AudioSource>("gp").isPlaying || Shown("Controls"));
         Do("wait 1");
         Assert.True(Shown("WaitImage"));
-        Do("wait 2.5");
+        Assert.Contains("Interstitial ad shown", Logged(() => Do("wait 2.5")));
         Assert.False(Get<Image>("FailImage").enabled);
         Do("Player OnTriggerEnter Barrier");
         Assert.False(Get<Image>("FailImage").enabled);
@@ -83,7 +83,7 @@ public class LevelTests : GameTest
         Do("Finish OnTriggerEnter Player", "Finish OnTriggerEnter Player");
         Assert.True(Get<Image>("CompleteImage").enabled);
         Assert.Equal((2, 1000), (Pref("totalLevels"), Pref("UserCash")));
-        Do("wait 3.8");
+        Assert.Contains("Interstitial ad shown", Logged(() => Do("wait 3.8")));
         Assert.True(Shown("GameCompleteDialog"));
         Assert.Equal(0, Time.timeScale);
         Do("GameCompleteDialog RestartButtonClicked", "wait 0.1", "Finish OnTriggerEnter Player");
@@ -117,7 +117,7 @@ public class LevelTests : GameTest
     public void PauseFreezesTheTimerUntilResume()
     {
         StartLevel();
-        Do("GamePlayScript pauseButtonClicked", "PauseDialog PauseButtonClicked");
+        Assert.Contains("Interstitial ad shown", Logged(() => Do("GamePlayScript pauseButtonClicked", "PauseDialog PauseButtonClicked")));
         Assert.True(Shown("PauseDialog"));
         Assert.Equal(0, Time.timeScale);
         string time = Text("timetext");
