@@ -74,6 +74,11 @@ public class LevelTests : GameTest
         Do("wait 0.3");
         Assert.True(Shown("GameFailDialog"));
         Assert.Equal(0, Time.timeScale);
+        StartLevel();
+        Time.timeScale = 0;
+        Do("GamePlayScript watchnobtn");
+        Assert.True(Get<Image>("FailImage").enabled);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
