@@ -173,7 +173,7 @@ public class ComponentTests : GameTest
         Do("Stream OnTriggerEnter EnemyBody");
         Assert.True(enemyParticles.All(Shown));
         Do("Stream OnTriggerEnter EnemyBody");
-        Assert.False(enemyParticles.Any(Shown));
+        Assert.DoesNotContain(enemyParticles, Shown);
     }
 
     [Fact]
