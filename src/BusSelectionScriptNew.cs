@@ -57,6 +57,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 	
 		// A missing "UserCash" key reads as 0.
 		cashText.text =  " " + PlayerPrefs.GetInt ("UserCash");
+		BusStatus (currentBus);
 	}
 
 	public void unlockAllButtonClicked(){

@@ -77,9 +77,9 @@ public class FlyCam : MonoBehaviour {
         }
         else if(away == 4)
         {
-            // This view sets position and angles but does not call LookAt.
             transform.position = new Vector3(Mathf.SmoothStep(transform.position.x, endMarker3.position.x +2, speed), changeYvalue2, Mathf.SmoothStep(transform.position.z, endMarker3.position.z - 5f, speed));
             transform.eulerAngles = new Vector3(Mathf.SmoothStep(transform.localRotation.x, endMarker3.localRotation.x, speed), changeYvalue1, Mathf.SmoothStep(transform.localRotation.z, endMarker3.localRotation.z, speed));
+            transform.LookAt(endMarker3.transform);
         }
     }
 }

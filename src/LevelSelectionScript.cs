@@ -14,15 +14,15 @@ public class LevelSelectionScript : MonoBehaviour {
         Pleasewait.SetActive(false);
 		Time.timeScale = 1f;
 
-		// totalLevels is the count of unlocked levels, default 1. The loops assume locks holds at
-		// least 8 entries and totalLevels is no more than its length.
+		// totalLevels is the count of unlocked levels, default 1, and passes the length of locks once
+		// the last level is finished. The first loop assumes locks holds at least 8 entries.
 		int totalLevels = PlayerPrefs.GetInt ("totalLevels",1);	//set locks on each level
  
 		for (int i = 0; i < 8; i++) { //first put all the locks on
 			locks [i].SetActive (true);
 		}
 
-		for (int i = 0; i < totalLevels; i++) { //if say user has open only 4 levels so far then load the ones unlocked 
+		for (int i = 0; i < totalLevels && i < locks.Length; i++) { //if say user has open only 4 levels so far then load the ones unlocked 
 			locks [i].SetActive (false);
 		}
 		

@@ -116,12 +116,12 @@ public class SettingButtonHandler : MonoBehaviour {
 			PlayerPrefs.SetInt ("GraphicsControls", 3);
 			Graphics.sprite = Resources.Load<Sprite> ("high");
 			QualitySettings.SetQualityLevel(5);
-		}else if(GraphicsControl == 2) {
+		}else if(GraphicsControl == 3) {
 			PlayerPrefs.SetInt ("GraphicsControls", 2);
 			Graphics.sprite = Resources.Load<Sprite> ("medium");
 			QualitySettings.SetQualityLevel(2);
 
-		}else if(GraphicsControl == 3) {
+		}else if(GraphicsControl == 2) {
 			PlayerPrefs.SetInt ("GraphicsControls", 1);
 			Graphics.sprite = Resources.Load<Sprite> ("low");
 			QualitySettings.SetQualityLevel(0);

@@ -133,7 +133,7 @@ public class VehicleNitro : MonoBehaviour
 
     public void ambientintensity()
     {
-        NitroClicked = false;
+        NitroButtonClickedUp1();
         print("nitro" + NitroClicked);
     }
 }

@@ -136,16 +136,16 @@ public class ComponentTests : GameTest
             gates.phatak1 = Make("Gate1").AddComponent<Animator>();
             gates.phatak2 = Make("Gate2").AddComponent<Animator>();
             gates.phatak1.enabled = gates.phatak2.enabled = false;
-            gates.trainSound = gates.gameObject.AddComponent<AudioSource>();
+            (gates.trainSound = gates.gameObject.AddComponent<AudioSource>()).Play();
         });
         Do("CheckPoint OnTriggerEnter Player");
         Assert.False(Shown("CheckPoint"));
         Engine.Send(Find("Lamp"), "OnCollisionEnter", new Collision(Find("Player")));
         Assert.False(Get<Rigidbody>("Lamp").isKinematic);
         Do("Gates openGates", "wait 2.9");
-        Assert.True(Get<Animator>("Gate1").enabled && Get<Animator>("Gate2").enabled && Get<AudioSource>("Gates").enabled);
+        Assert.True(Get<Animator>("Gate1").enabled && Get<Animator>("Gate2").enabled && Get<AudioSource>("Gates").isPlaying);
         Do("wait 0.2");
-        Assert.False(Get<AudioSource>("Gates").enabled);
+        Assert.False(Get<AudioSource>("Gates").isPlaying);
     }
 
     [Fact]
@@ -236,6 +236,7 @@ public class ComponentTests : GameTest
         Faces("FlyCam", markers[0]);
         Do("FlyCam LeftBtnmoveclick");
         Assert.Equal((4, new Vector3(32, 5, -5)), (FlyCam.away, Find("FlyCam").transform.position));
+        Faces("FlyCam", markers[3]);
         Do("FlyCam RightBtnmoveclick", "FlyCam RightBtnmoveclick");
         Assert.Equal((2, new Vector3(7, 5, 4.5f)), (FlyCam.away, Find("FlyCam").transform.position));
         Faces("FlyCam", markers[1]);
@@ -275,7 +276,7 @@ public class ComponentTests : GameTest
         Assert.Contains("checkpoint reached", Logged(() => walker.SendMessage("PrintText", "checkpoint reached")));
         walker.SendMessage("RotateSprite", 90f);
         Assert.Equal(90, walker.transform.eulerAngles.y, 3);
-        walker.SendMessage("SetDestination", Find("Target"));
+        Assert.Empty(Logged(() => walker.SendMessage("SetDestination", Find("Target"))));
         Do("wait 2");
         Assert.Equal(new Vector3(3, 0, 4), walker.transform.position);
         Assert.True(Get<navMove>("Walker").isPaused);

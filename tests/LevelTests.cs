@@ -16,6 +16,9 @@ public class LevelTests : GameTest
         PlayerPrefs.SetInt("totalLevels", 3);
         Load("LevelSelection");
         Assert.All(Enumerable.Range(1, 10), level => Assert.Equal(level > 3, Shown("Lock" + level)));
+        PlayerPrefs.SetInt("totalLevels", 11);
+        Assert.Empty(Logged(() => Load("LevelSelection")));
+        Assert.All(Enumerable.Range(1, 10), level => Assert.False(Shown("Lock" + level)));
     }
 
     [Fact]
@@ -215,10 +218,11 @@ public class LevelTests : GameTest
         Do("Player NitroButtonClickedUp1", "wait 0.5");
         Assert.False(Shown("Nitroburner1") || Shown("Nitroburner2"));
         Assert.Equal(60, camera.fieldOfView);
+        Get<Rigidbody>("Player").velocity = default;
         Do("Player OnTriggerEnter NitroPad", "Player OnTriggerExit NitroPad", "wait 4.8");
-        Assert.True(VehicleNitro.NitroClicked);
+        Assert.True(VehicleNitro.NitroClicked && Shown("Nitroburner1") && Shown("Nitroburner2"));
         Do("wait 0.3");
-        Assert.False(VehicleNitro.NitroClicked);
+        Assert.False(VehicleNitro.NitroClicked || Shown("Nitroburner1") || Shown("Nitroburner2"));
     }
 
     [Fact]

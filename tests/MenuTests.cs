@@ -86,6 +86,10 @@ public class MenuTests : GameTest
         Assert.Equal(("low", 0, 1), Graphics());
         Do("SettingButtonHandler LeftButtonGraphics");
         Assert.Equal(("high", 5, 3), Graphics());
+        Do("SettingButtonHandler LeftButtonGraphics");
+        Assert.Equal(("medium", 2, 2), Graphics());
+        Do("SettingButtonHandler LeftButtonGraphics");
+        Assert.Equal(("low", 0, 1), Graphics());
     }
 
     [Fact]

@@ -29,6 +29,10 @@ public class ShopTests : GameTest
         Shop("RightButtonClicked");
         Assert.False(Shown("locked") || Shown("Buy"));
         Assert.Equal("", Text("BusPrice"));
+        Shop("LeftButtonClicked");
+        Load("Bus Selection");
+        Assert.True(Shown("locked") && Shown("Buy") && Shown("Unlock"));
+        Assert.Equal("1500 $", Text("BusPrice"));
     }
 
     [Fact]

@@ -94,7 +94,7 @@ namespace UnityEngine
         {
             object[] args = arg == null ? new object[0] : new[] { arg };
             bool received = false;
-            foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
+            foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>().Where(c => !(c is AI.NavMeshAgent)))
             {
                 received |= Call(b, message, args) || args.Length > 0 && Call(b, message);
             }
@@ -205,6 +205,10 @@ namespace UnityEngine
 
         internal static void Enable(Behaviour b, bool on)
         {
+            if (b is AudioSource source && !on)
+            {
+                source.Stop();
+            }
             if (b is MonoBehaviour m && m.awoken && m.gameObject.activeInHierarchy)
             {
                 Call(m, on ? "OnEnable" : "OnDisable");
