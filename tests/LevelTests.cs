@@ -24,6 +24,7 @@ public class LevelTests : GameTest
     [Fact]
     public void OpeningALevelWaitsThenLoadsIt()
     {
+        PlayerPrefs.SetInt("SelectedBus", 1);
         Load("LevelSelection");
         Do("LevelSelectionScript LevelButtonClicked 2");
         Assert.Equal(3, Pref("CurrentLevel"));
