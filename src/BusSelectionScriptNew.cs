@@ -115,9 +115,17 @@ public class BusSelectionScriptNew : MonoBehaviour {
 
 	public void LeftButtonClicked(){
 		if (currentBus == 1 || currentBus == 2 ||currentBus == 3 ||currentBus == 4||currentBus == 5) {
-
-
-
+			HideAllBuses ();
+			if (currentBus == 2) {
+				Bus5.SetActive (true);
+			} else if (currentBus == 3) {
+				Bus6.SetActive (true);
+			} else if (currentBus == 4) {
+				Bus7.SetActive (true);
+			} else if (currentBus == 5) {
+				Bus8.SetActive (true);
+			}
+			HideAllInfo ();
 		} else {
 			if (currentBus==6) {
 
@@ -172,6 +180,10 @@ public class BusSelectionScriptNew : MonoBehaviour {
 			HideAllInfo ();
 		} else if (currentBus == 5) {
 			HideAllBuses ();
+			HideAllInfo ();
+		} else if (currentBus == 6) {
+			HideAllBuses ();
+			Bus5.SetActive (true);
 			HideAllInfo ();
 		}
 

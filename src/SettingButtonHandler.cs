@@ -54,10 +54,13 @@ public class SettingButtonHandler : MonoBehaviour {
 		GraphicsControl = c;
 		if (c == 1) {
 			Graphics.sprite = Resources.Load<Sprite> ("low");
+			QualitySettings.SetQualityLevel(0);
 		} else if (c == 2) {
 			Graphics.sprite = Resources.Load<Sprite> ("medium");
+			QualitySettings.SetQualityLevel(2);
 		} else if (c == 3) {
 			Graphics.sprite = Resources.Load<Sprite> ("high");
+			QualitySettings.SetQualityLevel(5);
 		}
 
 		// Saved music values: 1 on at volume 1, 2 off at volume 0, default 1.

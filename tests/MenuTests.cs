@@ -80,8 +80,9 @@ public class MenuTests : GameTest
         Assert.Equal(("medium", 2, 2), Graphics());
         Do("SettingButtonHandler RightButtonGraphics");
         Assert.Equal(("high", 5, 3), Graphics());
+        QualitySettings.SetQualityLevel(0);
         Load("MainMenu");
-        Assert.Equal("high", Sprite("Graphics"));
+        Assert.Equal(("high", 5, 3), Graphics());
         Do("SettingButtonHandler RightButtonGraphics");
         Assert.Equal(("low", 0, 1), Graphics());
         Do("SettingButtonHandler LeftButtonGraphics");

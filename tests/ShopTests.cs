@@ -14,16 +14,20 @@ public class ShopTests : GameTest
     [Fact]
     public void BrowsingWrapsAndShowsLockAndPrice()
     {
+        string Model() => string.Join(" ", new[] { "Bus5", "Bus6", "Bus7", "Bus8" }.Where(Shown));
         PlayerPrefs.SetInt("UserCash", 100);
         PlayerPrefs.SetInt("Bus3Status", 1);
         Load("Bus Selection");
         Assert.Equal(" 100", Text("Cash"));
+        Shop("RightButtonClicked", "LeftButtonClicked");
+        Assert.Equal("Bus5", Model());
         Shop("LeftButtonClicked");
+        Assert.Equal("", Model());
         Assert.True(Shown("locked") && Shown("Buy") && Shown("Unlock"));
         Assert.Equal("9000 $", Text("BusPrice"));
         Shop("RightButtonClicked");
         Assert.False(Shown("locked") || Shown("Buy"));
-        Assert.Equal("", Text("BusPrice"));
+        Assert.Equal(("", "Bus5"), (Text("BusPrice"), Model()));
         Shop("RightButtonClicked");
         Assert.Equal("1500 $", Text("BusPrice"));
         Shop("RightButtonClicked");
