@@ -75,7 +75,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 
 			// switch off the camera scripts and switch on the car camera
 			foreach (MonoBehaviour script in MainCamera.GetComponents<MonoBehaviour>()) {
-				(script as MonoBehaviour).enabled = false;
+				script.enabled = false;
 				// Re-enabling inside the loop leaves this camera script on whatever the component
 				// order, since every pass turns it back on.
 				MainCamera.GetComponent<VehicleCameraController> ().enabled = true;
@@ -88,7 +88,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				Controls [0].gameObject.SetActive (true);
 			}
 			foreach (Image script in Player) {
-				(script as Image).enabled = false;
+				script.enabled = false;
 				Player[0].enabled = true;
 			}
 			Car.GetComponent<MoveCarScript> ().enabled = true;
@@ -111,7 +111,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 
 			//switch off the camera scripts and switch on the plane camera
 			foreach (MonoBehaviour script in MainCamera.GetComponents<MonoBehaviour>()) {
-				(script as MonoBehaviour).enabled = false;
+				script.enabled = false;
 				MainCamera.GetComponent<SmoothFollow> ().enabled = true;
 			}
 			// show only the plane controls
@@ -120,7 +120,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				Controls [1].gameObject.SetActive (true);
 			}
 			foreach (Image script in Player) {
-				(script as Image).enabled = false;
+				script.enabled = false;
 				Player[1].enabled = true;
 			}
 			Plan.GetComponent<MoveCarScript> ().enabled = true;
@@ -142,7 +142,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 
 			//switch off the camera scripts and switch on the bike camera
 			foreach (MonoBehaviour script in MainCamera.GetComponents<MonoBehaviour>()) {
-				(script as MonoBehaviour).enabled = false;
+				script.enabled = false;
 				MainCamera.GetComponent<BikeCamera> ().enabled = true;
 			}
 			// show only the bike controls
@@ -151,7 +151,7 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				Controls [2].gameObject.SetActive (true);
 			}
 			foreach (Image script in Player) {
-				(script as Image).enabled = false;
+				script.enabled = false;
 				Player[2].enabled = true;
 			}
 			Bike.GetComponent<MoveCarScript> ().enabled = true;
