@@ -81,14 +81,14 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				MainCamera.GetComponent<VehicleCameraController> ().enabled = true;
 			}
 			// show only the car controls
-			foreach (GameObject script in Controls) {
-				script.SetActive (false);
+			foreach (GameObject control in Controls) {
+				control.SetActive (false);
 				// Controls and Player are indexed 0 car, 1 plane, 2 bike; both arrays need all
 				// three entries.
 				Controls [0].gameObject.SetActive (true);
 			}
-			foreach (Image script in Player) {
-				script.enabled = false;
+			foreach (Image image in Player) {
+				image.enabled = false;
 				Player[0].enabled = true;
 			}
 			Car.GetComponent<MoveCarScript> ().enabled = true;
@@ -115,12 +115,12 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				MainCamera.GetComponent<SmoothFollow> ().enabled = true;
 			}
 			// show only the plane controls
-			foreach (GameObject script in Controls) {
-				script.SetActive (false);
+			foreach (GameObject control in Controls) {
+				control.SetActive (false);
 				Controls [1].gameObject.SetActive (true);
 			}
-			foreach (Image script in Player) {
-				script.enabled = false;
+			foreach (Image image in Player) {
+				image.enabled = false;
 				Player[1].enabled = true;
 			}
 			Plan.GetComponent<MoveCarScript> ().enabled = true;
@@ -146,12 +146,12 @@ public class ReplaceVehicleControlsScript : MonoBehaviour {
 				MainCamera.GetComponent<BikeCamera> ().enabled = true;
 			}
 			// show only the bike controls
-			foreach (GameObject script in Controls) {
-				script.SetActive (false);
+			foreach (GameObject control in Controls) {
+				control.SetActive (false);
 				Controls [2].gameObject.SetActive (true);
 			}
-			foreach (Image script in Player) {
-				script.enabled = false;
+			foreach (Image image in Player) {
+				image.enabled = false;
 				Player[2].enabled = true;
 			}
 			Bike.GetComponent<MoveCarScript> ().enabled = true;
