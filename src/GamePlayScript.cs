@@ -104,7 +104,7 @@ public class GamePlayScript : MonoBehaviour
     /// <summary>
     /// Slows time to half speed, so the 1.5 s Invoke lasts about 3 real seconds.
     /// </summary>
-    void fafasff ()
+    void SlowMotionComplete ()
     {
         HideGameButtons();
 
