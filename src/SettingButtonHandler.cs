@@ -50,26 +50,24 @@ public class SettingButtonHandler : MonoBehaviour {
 		MatricsControl = PlayerPrefs.GetInt ("MatricsControl", 1);
 		// Saved graphics values: 1 low, 2 medium, 3 high, default 1. Any other value leaves the
 		// sprite unchanged.
-		int c = PlayerPrefs.GetInt ("GraphicsControls", 1);
-		GraphicsControl = c;
-		if (c == 1) {
+		GraphicsControl = PlayerPrefs.GetInt ("GraphicsControls", 1);
+		if (GraphicsControl == 1) {
 			Graphics.sprite = Resources.Load<Sprite> ("low");
 			QualitySettings.SetQualityLevel(0);
-		} else if (c == 2) {
+		} else if (GraphicsControl == 2) {
 			Graphics.sprite = Resources.Load<Sprite> ("medium");
 			QualitySettings.SetQualityLevel(2);
-		} else if (c == 3) {
+		} else if (GraphicsControl == 3) {
 			Graphics.sprite = Resources.Load<Sprite> ("high");
 			QualitySettings.SetQualityLevel(5);
 		}
 
 		// Saved music values: 1 on at volume 1, 2 off at volume 0, default 1.
-		int d = PlayerPrefs.GetInt ("MusicControl", 1);
-		MusicControl = d;
-		if (d == 1) {
+		MusicControl = PlayerPrefs.GetInt ("MusicControl", 1);
+		if (MusicControl == 1) {
 			audio.volume = 1;
 			Music.sprite = Resources.Load<Sprite> ("On");
-		} else if (d == 2) {
+		} else if (MusicControl == 2) {
 			audio.volume = 0;
 			Music.sprite = Resources.Load<Sprite> ("off");
 
