@@ -9,12 +9,12 @@ public class VehicleManagerScript : MonoBehaviour {
 
         // The selection is 1-based. Every car is hidden and the selected one is re-shown on each
         // pass, so it ends active.
-        int k = PlayerPrefs.GetInt("SelectedBus", 1);
+        int selectedBus = PlayerPrefs.GetInt("SelectedBus", 1);
 
         foreach (GameObject gm in car)
         {
             gm.gameObject.SetActive(false);
-            car[k -1].SetActive(true);
+            car[selectedBus -1].SetActive(true);
         }
     }
 }
